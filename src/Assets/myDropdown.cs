@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class myDropdown : MonoBehaviour
+{
+    public Dropdown dropdownList;
+
+    public static int difficulty;
+
+    void Start()
+    {
+        populate();
+        difficulty = dropdownList.value + 1;
+    }
+
+    void Update()
+    {
+        difficulty = dropdownList.value + 1;
+       if (dropdownList.value == 0){
+                GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                Mechanic.diamond = 0;
+                questLog.input = string.Empty;
+                Gate.checkWin = false;
+                movement.Movement = new List<KeyCode>();
+                trigger.theMovement = new List<KeyCode>();
+                Mechanic.Movement = new List<KeyCode>();
+                SceneManager.LoadScene("Will I Ever Get Laid");
+            }
+            else{
+                GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                Mechanic.diamond = 0;
+                questLog.input = string.Empty;
+                Gate.checkWin = false;
+                movement.Movement = new List<KeyCode>();
+                trigger.theMovement = new List<KeyCode>();
+                Mechanic.Movement = new List<KeyCode>();
+                SceneManager.LoadScene("Will I Ever Get Laid");
+        }
+    }
+
+    void populate()
+    {
+        List<string> options = new List<string>();
+        options.Add("Easy");
+        options.Add("Hard");
+
+        dropdownList.AddOptions(options);
+
+    }
+}
