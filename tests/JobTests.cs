@@ -46,6 +46,17 @@ public class JobTests
     }
 
     [Fact]
+    public void QOpensTheGateOnEasyWhateverDifficultyMechanicHeld()
+    {
+        Play(1);
+        Mechanic.difficulty = 0;
+        Game.Step("Q");
+        Game.Step("");
+        Assert.True(In("Opened"));
+        Assert.False(In("Closed"));
+    }
+
+    [Fact]
     public void MarkersTurnToTheNextMove()
     {
         Play(1, "W", "S", "A", "D", "Q", "");

@@ -27,6 +27,7 @@ public class Mechanic : MonoBehaviour
         reload = GetComponent<Reloader>();
 		anim = GetComponent<Animator>();
 		
+        difficulty = trigger.difficulty;
         if(difficulty == 1){
             isClose = false;
         }
