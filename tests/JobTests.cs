@@ -124,6 +124,13 @@ public class JobTests
     }
 
     [Fact]
+    public void RestartPutsTheKeyBackInTheGate()
+    {
+        Play(2, "touch key", "click restart", "", "W", "touch theGate", "");
+        Assert.Equal(new[] { KeyCode.W }, trigger.theMovement);
+    }
+
+    [Fact]
     public void TheDifficultyButtonSwitchesEasyAndHard()
     {
         Play(1, "W", "click difficulty", "");

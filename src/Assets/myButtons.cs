@@ -23,6 +23,7 @@ public class myButtons : MonoBehaviour
             trigger.difficulty = 2;
             Mechanic.difficulty = 2;
             Mechanic.key = "n";
+            Gate.key = "n";
             Mechanic.isClose = true;
         }
         else {
@@ -30,6 +31,7 @@ public class myButtons : MonoBehaviour
             trigger.difficulty = 1;
             Mechanic.difficulty = 1;
             Mechanic.key = "y";
+            Gate.key = "y";
             Mechanic.isClose = false;
         }
 
