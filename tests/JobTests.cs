@@ -144,6 +144,25 @@ public class JobTests
     }
 
     [Fact]
+    public void TheDropdownPicksTheDifficulty()
+    {
+        Play(1, "W");
+        var list = GameObject.Find("Dropdown").GetComponent<UnityEngine.UI.Dropdown>();
+        Game.Step("pick 1");
+        Assert.Equal(new[] { "Easy", "Hard" }, list.options);
+        Assert.Empty(trigger.theMovement);
+        Game.Step("");
+        Assert.True(In("key"));
+        Game.Step("Q");
+        Game.Step("");
+        Assert.True(In("Closed"));
+        Assert.False(In("Opened"));
+        Game.Step("pick 0");
+        Game.Step("");
+        Assert.False(In("key"));
+    }
+
+    [Fact]
     public void TheQuestLogShowsBothQuests()
     {
         Play(1, "");

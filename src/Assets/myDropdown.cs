@@ -26,6 +26,12 @@ public class myDropdown : MonoBehaviour
                 movement.Movement = new List<KeyCode>();
                 trigger.theMovement = new List<KeyCode>();
                 Mechanic.Movement = new List<KeyCode>();
+                movement.difficulty = 1;
+                trigger.difficulty = 1;
+                Mechanic.difficulty = 1;
+                Mechanic.isClose = false;
+                Mechanic.key = "y";
+                Gate.key = "y";
                 SceneManager.LoadScene("Will I Ever Get Laid");
             }
             else{
@@ -36,6 +42,12 @@ public class myDropdown : MonoBehaviour
                 movement.Movement = new List<KeyCode>();
                 trigger.theMovement = new List<KeyCode>();
                 Mechanic.Movement = new List<KeyCode>();
+                movement.difficulty = 2;
+                trigger.difficulty = 2;
+                Mechanic.difficulty = 2;
+                Mechanic.key = "n";
+                Gate.key = "n";
+                Mechanic.isClose = true;
                 SceneManager.LoadScene("Will I Ever Get Laid");
         }
     }
