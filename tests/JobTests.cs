@@ -163,6 +163,16 @@ public class JobTests
     }
 
     [Fact]
+    public void TheDifficultyButtonSwitchesToHardOnTheGamesFirstLevel()
+    {
+        // A game of its own, as the example starts it, since the scripts' state can't start again here.
+        var game = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", System.AppContext.BaseDirectory + "example.dll") { RedirectStandardInput = true, RedirectStandardOutput = true });
+        game.StandardInput.Write("click difficulty\n\n");
+        game.StandardInput.Close();
+        Assert.EndsWith("difficulty: Hard", game.StandardOutput.ReadToEnd().Trim());
+    }
+
+    [Fact]
     public void TheQuestLogShowsBothQuests()
     {
         Play(1, "");

@@ -7,7 +7,7 @@ public class Mechanic : MonoBehaviour
     public static List<KeyCode> Movement = new List<KeyCode>();
     public static string key;
     public static int diamond;
-	public static int difficulty = trigger.difficulty;
+	public static int difficulty = movement.difficulty;
     public static bool isClose;
     public static int i;
     public Reloader reload;
