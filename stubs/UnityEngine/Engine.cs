@@ -100,7 +100,8 @@ namespace UnityEngine
         public static void Frame(KeyCode? key = null)
         {
             released = key;
-            for (var waiting = Scripts(s => s.enabled && !s.started); waiting.Count > 0; waiting = Scripts(s => s.enabled && !s.started))
+            List<MonoBehaviour> waiting;
+            while ((waiting = Scripts(s => s.enabled && !s.started)).Count > 0)
                 foreach (var script in waiting)
                 {
                     script.started = true;
