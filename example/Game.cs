@@ -45,9 +45,7 @@ public static class Game
             case "click" when arg == "restart": GameObject.Find("Restart").GetComponent<myButtons>().Reload(); break;
             case "click" when arg == "difficulty": GameObject.Find("Difficulty").GetComponent<difficulty>().reload(); break;
             case "pick" when arg is "0" or "1":
-                var dropdown = GameObject.Find("Dropdown");
-                dropdown.GetComponent<Dropdown>().value = int.Parse(arg);
-                dropdown.GetComponent<myDropdown>().enabled = true;
+                GameObject.Find("Dropdown").GetComponent<Dropdown>().value = int.Parse(arg);
                 break;
             default: Console.WriteLine("not an input: " + line); return;
         }
@@ -92,9 +90,7 @@ public static class Game
         new GameObject("Difficulty").AddComponent<difficulty>();
         var list = new GameObject("Dropdown");
         list.AddComponent<Rigidbody2D>();
-        var pick = list.AddComponent<myDropdown>();
-        pick.dropdownList = list.AddComponent<Dropdown>();
-        pick.enabled = false; // its Update reloads the level on every frame it runs
+        list.AddComponent<myDropdown>().dropdownList = list.AddComponent<Dropdown>();
     }
 
     // An object that can be met.

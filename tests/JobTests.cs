@@ -67,6 +67,9 @@ public class JobTests
         Assert.Equal(new Vector2(-2, 0), Velocity);
         Game.Step("touch marker1");
         Assert.Equal(new Vector2(2, 0), Velocity);
+        // Past the last move it keeps going, and the open gate still lets it out.
+        Play(1, "W", "Q", "", "touch marker1", "touch marker2", "touch Opened", "");
+        Assert.Empty(trigger.theMovement);
     }
 
     [Fact]
@@ -146,7 +149,8 @@ public class JobTests
     [Fact]
     public void TheDropdownPicksTheDifficulty()
     {
-        Play(1, "W");
+        Play(1, "W", "");
+        Assert.Equal(new[] { KeyCode.W }, trigger.theMovement);
         var list = GameObject.Find("Dropdown").GetComponent<UnityEngine.UI.Dropdown>();
         Game.Step("pick 1");
         Assert.Equal(new[] { "Easy", "Hard" }, list.options);

@@ -49,7 +49,10 @@ public class Mechanic : MonoBehaviour
 
     void Update()
     {
-        if (trigger.theMovement[i] == KeyCode.W){
+        if (i >= trigger.theMovement.Count){
+            // past the last planned move: it keeps going as it is
+        }
+        else if (trigger.theMovement[i] == KeyCode.W){
             GetComponent<Rigidbody2D>().velocity = new Vector2(0, 2f);
         }
 

@@ -12,11 +12,13 @@ public class myDropdown : MonoBehaviour
     void Start()
     {
         populate();
+        dropdownList.value = Mechanic.difficulty - 1;
         difficulty = dropdownList.value + 1;
     }
 
     void Update()
     {
+        if (dropdownList.value + 1 == difficulty) return;
         difficulty = dropdownList.value + 1;
        if (dropdownList.value == 0){
                 GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
